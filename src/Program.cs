@@ -33,7 +33,7 @@ namespace Siemens.Simatic.PlcSim.Advanced.AdapterConfigurator
                     // reaches the default case.
                     object commandEnumObject = Enum.Parse(typeof(Command), command, true);
 
-                    if ( commandEnumObject != null && commandEnumObject is Command commandEnum ) {
+                    if ( commandEnumObject is Command commandEnum ) {
                         switch ( commandEnum ) {
                             case Command.EnableVirtualSwitch:
                                 exitCode = ConfigureCommunicationAdapters.ConfigureVirtualSwitch(adapterName,
